@@ -96,7 +96,7 @@ public class Building_InfoElement : MonoBehaviour {
 
             level.text = GameDataManager.gameData.buluo_building[mIndex].level.ToString("###,###");
             earn.text = GameDataManager.gameData.buluo_building[mIndex].earnPer.ToString("###,###") + "人/日";
-            price.text = "$" + GameDataManager.gameData.buluo_building[mIndex].price.ToString("###,###");
+            this.price.text = "$" + GameDataManager.gameData.buluo_building[mIndex].price.ToString("###,###");
             cost.text = "$" + GameDataManager.gameData.buluo_building[mIndex].costPer.ToString("###,###");
 
             GameDataManager.UpdateDataInfo_upgrade(); //应用白天领域

@@ -69,6 +69,13 @@ public class Building_Info_Panel : MonoBehaviour {
         questionPanel.SetActive(true);
     }
 
+    /// <summary>
+    /// Only hides the panel; OnEnable redraws the rows when it is shown again.
+    /// </summary>
+    void ClickBtn_Close() {
+        gameObject.SetActive(false);
+    }
+
     public void UpdateUI() {
         // "###,###" formats 0 as an empty string, so zero funds show as a bare "$".
         label_buluo_moneyTotal.text = "$" + GameDataManager.gameData.buluo_moneyTotal.ToString("###,###");

@@ -26,14 +26,13 @@ public class NextYear_Action_ZongJieDetails_Panel : MonoBehaviour
     }
 
     /// <summary>
-    /// The summary panel is activated while the parent is still active. Its OnEnable (SetInfo)
-    /// therefore runs here and clears the month totals before the parent is hidden.
+    /// Hides this page and shows the summary panel, whose OnEnable (SetInfo) shows the month totals
+    /// and then clears them. The container stays until the summary's OK.
     /// </summary>
     private void ClickBtn_OK()
     {
         gameObject.SetActive(false);
         transform.parent.Find("NextYear_Action_ZongJie_Panel").gameObject.SetActive(true);
-        transform.parent.gameObject.SetActive(false);
     }
 
     private void ClickBtn_Left()
