@@ -139,7 +139,7 @@ public static class Host {
         Button(gamePlay.transform, "NextMonth_Button");
         Button(gamePlay.transform, "Restart_Button");
         gamePlay.restartWarning = restartWarning;
-        Label(gamePlay.transform, "Buluo_News_Label").gameObject.AddComponent<Buluo_News_Label>();
+        Label(gamePlay.transform, "Buluo_News_Label", "医院开业了。").gameObject.AddComponent<Buluo_News_Label>();
         UILabel zhanLueZhong = Label(gamePlay.transform, "NextYear_ZhanLueZhong");
         zhanLueZhong.gameObject.SetActive(false);
         zhanLueZhong.gameObject.AddComponent<NextYear_ZhanLueZhong>().info = zhanLueZhong;

@@ -226,7 +226,7 @@ public static class GameDataManager {
                 people.skill = GameTextManager.skillName[skill];
             }
             people.ability = Random.Range(1, 11);
-            people.salary = people.ability * 300;
+            people.salary = people.ability * 600;
             gameData.buluo_zhaoPinList.Add(people);
         }
     }

@@ -311,7 +311,7 @@ public class GameTests {
     [Fact]
     public void NewsLabel_KeepsTheNewest260Characters() {
         Buluo_News_Label.AddText("第一条\\n第二条");
-        Assert.Equal("\n第一条\n第二条", Buluo_News_Label.GetText());
+        Assert.Equal("医院开业了。\n第一条\n第二条", Buluo_News_Label.GetText());
         string text = new string('a', 299) + "b";
         Buluo_News_Label.AddText(text);
         Assert.Equal(text.Substring(40), Buluo_News_Label.GetText());
