@@ -20,16 +20,7 @@ public static class Program {
         Print(shown);
         string line;
         while (!quit && (line = Console.ReadLine()) != null) {
-            string[] words = line.Trim().Split(new[] { ' ' }, 2);
-            if (words[0] == "buttons") {
-                foreach (KeyValuePair<string, UIButton> button in Host.Active<UIButton>()) {
-                    Console.WriteLine(button.Key);
-                }
-            } else if (words[0] == "hire") {
-                Console.WriteLine("hired: " + Host.Hire());
-            } else if (words[0] == "click" && words.Length == 2 && Host.Click(words[1])) {
-            } else if (words[0] == "call" && words.Length == 2 && Host.Call(words[1])) {
-            } else if (words[0] != "") {
+            if (!Run(line.Trim().Split(new[] { ' ' }, 2))) {
                 Console.WriteLine(Usage);
             }
             if (!quit) {
@@ -40,6 +31,26 @@ public static class Program {
         if (quit) {
             Console.WriteLine("(the game has quit)");
         }
+    }
+
+    /// <summary>
+    /// Runs one command; false where it is unknown or its path finds nothing.
+    /// </summary>
+    static bool Run(string[] words) {
+        if (words[0] == "buttons") {
+            foreach (KeyValuePair<string, UIButton> button in Host.Active<UIButton>()) {
+                Console.WriteLine(button.Key);
+            }
+            return true;
+        } else if (words[0] == "hire") {
+            Console.WriteLine("hired: " + Host.Hire());
+            return true;
+        } else if (words.Length == 2 && words[0] == "click") {
+            return Host.Click(words[1]);
+        } else if (words.Length == 2 && words[0] == "call") {
+            return Host.Call(words[1]);
+        }
+        return words[0] == "";
     }
 
     /// <summary>

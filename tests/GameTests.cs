@@ -40,6 +40,15 @@ public class GameTests {
         return found != null && found.gameObject.activeInHierarchy;
     }
 
+    /// <summary>
+    /// Goes on with the month plan as the month event does, and passes the details page.
+    /// </summary>
+    static void OpenSummary() {
+        NextYear_ActionManager.GetInstance().MonthPlanContinue();
+        PlayerLoop.RunFrame(1f);
+        Click("BuLuoEvents/NextYear_Action_ZongJie(Clone)/NextYear_Action_ZongJieDetails_Panel/OK_Button");
+    }
+
     static ZhaoPin Doctor(int department, string name, int gender, int ability, int skill) {
         var doctor = new ZhaoPin { name = name, gender = gender, ability = ability, salary = ability * 300, department = GameTextManager.departmentName[department] };
         doctor.skill = skill < 0 ? null : GameTextManager.skillName[skill];
@@ -242,11 +251,15 @@ public class GameTests {
         Assert.Null(Host.Find("BuLuoEvents/NextYear_Action_ZongJie(Clone)"));
 
         GameDataManager.SetMoneyTotal(20000);
-        GameDataManager.SetShengWang(20);
-        NextYear_ActionManager.GetInstance().MonthPlanContinue();
-        PlayerLoop.RunFrame(1f);
-        Click("BuLuoEvents/NextYear_Action_ZongJie(Clone)/NextYear_Action_ZongJieDetails_Panel/OK_Button");
+        OpenSummary();
         Assert.Equal("$", Text(Summary + "Income_Label"));
+        Assert.Equal("已足够", Text(Summary + "Info_1/NeedMoney_Label"));
+        Assert.Equal("10", Text(Summary + "Info_2/NeedShengWang_Label"));
+        Assert.False(Shown(Summary + "Info_3"));
+        Click(Summary + "OK_Button");
+
+        GameDataManager.SetShengWang(20);
+        OpenSummary();
         Assert.True(Shown(Summary + "Info_3"));
         Assert.Equal(2, GameAntiCheatManager.GetGameData<int>("buluo_level"));
         Assert.False(GameDataManager.gameData.buluo_department[3].isLocked);
@@ -254,9 +267,7 @@ public class GameTests {
         Click(Summary + "OK_Button");
 
         GameDataManager.gameData.buluo_level = 9;
-        NextYear_ActionManager.GetInstance().MonthPlanContinue();
-        PlayerLoop.RunFrame(1f);
-        Click("BuLuoEvents/NextYear_Action_ZongJie(Clone)/NextYear_Action_ZongJieDetails_Panel/OK_Button");
+        OpenSummary();
         Assert.False(Shown(Summary + "Info_1"));
         Assert.False(Shown(Summary + "Info_3"));
         Assert.Equal(9, GameDataManager.gameData.buluo_level);
@@ -264,9 +275,7 @@ public class GameTests {
 
     [Fact]
     public void AdCallbacks_MonthEndRewardAddsTheBonus_RefreshMakesANewHiringList() {
-        NextYear_ActionManager.GetInstance().MonthPlanContinue();
-        PlayerLoop.RunFrame(1f);
-        Click("BuLuoEvents/NextYear_Action_ZongJie(Clone)/NextYear_Action_ZongJieDetails_Panel/OK_Button");
+        OpenSummary();
         GameDataManager.needHide = true;
         Click(Summary + "WatchAds_Button");
         Assert.False(GameDataManager.needHide);
@@ -305,6 +314,8 @@ public class GameTests {
         Assert.True(Shown("GameMenu_Panel"));
         Assert.False(Shown("Building_Info_Panel"));
         Assert.Equal("$10,000", Text("GamePlay_Panel/Money_Label"));
+        Assert.Equal("10", Text("GamePlay_Panel/ShengWang_Label"));
+        Assert.Equal("一级丙等", Text("GamePlay_Panel/Level_Label"));
         Assert.Equal(1, GameDataManager.gameData.buluo_building[0].level);
     }
 
