@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public static class Host {
 
-    public static GameObject Root;
+    static GameObject Root;
 
     /// <summary>
     /// Builds the scene, as a scene load does, and runs its first frame.
