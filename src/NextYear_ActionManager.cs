@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -62,23 +63,19 @@ public class NextYear_ActionManager : MonoBehaviour {
         }
 
         int salary = 0;
-        int departmentAmount = 0; //有医生的已解锁科室
+        List<int> departments = new List<int>(); //有医生的已解锁科室
         for (int i = 0; i < data.buluo_department.Count; i++) {
             foreach (ZhaoPin people in data.buluo_department_people[i]) {
                 salary = salary + people.salary;
             }
             if (!data.buluo_department[i].isLocked && data.buluo_department_people[i].Count > 0) {
-                departmentAmount++;
+                departments.Add(i);
             }
         }
 
-        int share = departmentAmount > 0 ? patients / departmentAmount : 0; //每个科室分到的病患
+        int share = departments.Count > 0 ? patients / departments.Count : 0; //每个科室分到的病患
         int income = 0;
-        int cured = 0;
-        for (int i = 0; i < data.buluo_department.Count; i++) {
-            if (data.buluo_department[i].isLocked || data.buluo_department_people[i].Count == 0) {
-                continue;
-            }
+        foreach (int i in departments) {
             float earnPer = 0;
             foreach (ZhaoPin people in data.buluo_department_people[i]) {
                 earnPer = earnPer + people.ability / 10f * data.buluo_department[i].earnPer;
@@ -87,7 +84,6 @@ public class NextYear_ActionManager : MonoBehaviour {
             data.buluo_departmentIncome[i] = data.buluo_departmentIncome[i] + departmentIncome;
             GameDataManager.SaveGameData(data.buluo_departmentIncome[i], "buluo_departmentIncome_" + i);
             income = income + departmentIncome;
-            cured = cured + share;
         }
 
         data.buluo_salaryTotal = data.buluo_salaryTotal + salary;
@@ -98,7 +94,7 @@ public class NextYear_ActionManager : MonoBehaviour {
         GameDataManager.SaveGameData(data.buluo_incomeTotal, "buluo_incomeTotal");
         data.buluo_profitTotal = data.buluo_incomeTotal - data.buluo_salaryTotal - data.buluo_costTotal;
         GameDataManager.SaveGameData(data.buluo_profitTotal, "buluo_profitTotal");
-        data.buluo_peopleCured = data.buluo_peopleCured + cured;
+        data.buluo_peopleCured = data.buluo_peopleCured + share * departments.Count;
         GameDataManager.SaveGameData(data.buluo_peopleCured, "buluo_peopleCured");
 
         GameDataManager.SetMoneyTotal(GameDataManager.GetMoneyTotal() + income - salary - cost);

@@ -2,8 +2,6 @@
 // method on its target. The host delivers the click (EventDelegate.Execute(button.onClick)).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine;
 
 public class UILabel : MonoBehaviour {
@@ -27,14 +25,8 @@ public class EventDelegate {
     /// Calls the named method on the target, private ones too.
     /// </summary>
     public void Execute() {
-        MethodInfo method = mTarget.GetType().GetMethod(mMethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-        if (method == null) {
+        if (!PlayerLoop.Call(mTarget, mMethodName)) {
             throw new MissingMethodException(mTarget.GetType().Name, mMethodName);
-        }
-        try {
-            method.Invoke(mTarget, null);
-        } catch (TargetInvocationException e) {
-            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
         }
     }
 

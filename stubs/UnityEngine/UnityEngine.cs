@@ -388,18 +388,20 @@ namespace UnityEngine {
         }
 
         /// <summary>
-        /// Lifecycle and event methods are found by name, private ones too, as the engine does.
+        /// Lifecycle and event methods are found by name, private ones too, as the engine does; false
+        /// where the target has no such method.
         /// </summary>
-        internal static void Call(object target, string methodName) {
+        internal static bool Call(object target, string methodName) {
             MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (method == null) {
-                return;
+                return false;
             }
             try {
                 method.Invoke(target, null);
             } catch (TargetInvocationException e) {
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
+            return true;
         }
     }
 }
