@@ -81,7 +81,7 @@ public class Department_InfoElement : MonoBehaviour {
 
         float tempValue_2 = temp_earnPer_increaseAmount;
 
-        earn.text = "$" + tempValue_1.ToString("###,###") + "/人"; ;
+        earn.text = "$" + tempValue_1.ToString("#,##0") + "/人"; ;
         nextLevel.text = "+$" + tempValue_2 + "/人";
 
         //如果是解锁状态，则显示解锁条件UI

@@ -10,6 +10,7 @@ public class GameAntiCheatManager : MonoBehaviour {
     public GameObject gameAntiCheatManager;
 
     private void Awake() {
+        Instance = this;
         // This is set in Awake so the prefs key is in place before any Start reads save data.
         ObscuredPrefs.CryptoKey = prefsEncryptionKey;
     }

@@ -23,6 +23,14 @@ public class NextYear_Action_Shijian_Panel : MonoBehaviour
     /// </summary>
     public static int incomeThisMonth = 0;
 
+    /// <summary>
+    /// Awake runs before the first OnEnable rolls an event, so the panel starts its month at 0.
+    /// </summary>
+    void Awake()
+    {
+        incomeThisMonth = 0;
+    }
+
     void Start()
     {
         // NGUI EventDelegate binds by method name string, so renaming ClickBtn_1..3 breaks the
@@ -38,8 +46,6 @@ public class NextYear_Action_Shijian_Panel : MonoBehaviour
         btn_3 = transform.Find("Btn_3_Button").GetComponent<UIButton>();
         item = new EventDelegate(this, "ClickBtn_3");
         btn_3.onClick.Add(item);
-
-        incomeThisMonth = 0;
     }
 
     /// <summary>

@@ -43,7 +43,7 @@ public class NextYear_Action_ZongJie_Panel : MonoBehaviour
         item = new EventDelegate(this, "ClickBtn_Ads_closeResult");
         btn_Ads_closeResult.onClick.Add(item);
         watchAdsNotify_money.text = "$" + GameTextManager.gameAds_monthEnd[0];
-        watchAdsNotify_shengwang.text = "$" + GameTextManager.gameAds_monthEnd[1];
+        watchAdsNotify_shengwang.text = GameTextManager.gameAds_monthEnd[1].ToString();
     }
 
     /// <summary>

@@ -179,14 +179,14 @@ public class GameTests {
     /// sits in both departments that can be drawn at level 1.
     /// </summary>
     [Theory]
-    [InlineData(5, 4, 2, 0)]
-    [InlineData(5, 2, 1, 0)]
-    [InlineData(4, 5, 0, 0)]
-    [InlineData(4, 1, -2, 0)]
-    [InlineData(1, 3, 0, 2)]
-    [InlineData(2, 0, 0, -2)]
-    [InlineData(2, 5, 0, 0)]
-    public void MonthEvent_AppliesTheNamedChange_TheLeadersSkillDoublesOrCancelsIt(int seed, int skill, int moneyTimes, int shengWangTimes) {
+    [InlineData(5, 4, 2, 0, 1)]
+    [InlineData(5, 2, 1, 0, 1)]
+    [InlineData(4, 5, 0, 0, -1)]
+    [InlineData(4, 1, -2, 0, -1)]
+    [InlineData(1, 3, 0, 2, 0)]
+    [InlineData(2, 0, 0, -2, 0)]
+    [InlineData(2, 5, 0, 0, 0)]
+    public void MonthEvent_AppliesTheNamedChange_TheLeadersSkillDoublesOrCancelsIt(int seed, int skill, int moneyTimes, int shengWangTimes, int incomeTimes) {
         ZhaoPin leader = Doctor(0, "张伟", 1, 5, skill);
         GameDataManager.Get_department_peopleList(1).Add(leader);
         int money = GameDataManager.GetMoneyTotal();
@@ -198,6 +198,7 @@ public class GameTests {
         Assert.Equal(money + GameDataManager.gameData.buluo_profitTotal + moneyTimes * amount, GameDataManager.GetMoneyTotal());
         Assert.Equal(shengWang + shengWangTimes * amount, GameDataManager.GetShengWang());
         Assert.Equal("$" + GameDataManager.GetMoneyTotal().ToString("###,###"), Text("GamePlay_Panel/Money_Label"));
+        Assert.Equal(incomeTimes * amount, NextYear_Action_Shijian_Panel.incomeThisMonth);
 
         Click(Event + "Btn_2_Button");
         Assert.Null(Host.Find("BuLuoEvents/NextYear_Action_Shijian(Clone)"));
