@@ -107,19 +107,20 @@ public static class GameDataManager {
     }
 
     /// <summary>
-    /// price becomes the next upgrade's cost, base + step * (level - 1), as the row computes it.
+    /// price and earnPer grow by their step, so price stays the next upgrade's cost, base + step *
+    /// (level - 1), as the row computes it.
     /// </summary>
     public static void AddBuildingLevel(int i) {
         BuLuo_Building building = gameData.buluo_building[i];
         building.level++;
-        building.price = GameTextManager.devicePrice[i] + GameTextManager.deviceEarnPer_increasePrice[i] * (building.level - 1);
+        building.price += GameTextManager.deviceEarnPer_increasePrice[i];
         building.earnPer += GameTextManager.deviceEarnPer_increaseAmount[i];
     }
 
     public static void AddDepartmentLevel(int i) {
         BuLuo_Department department = gameData.buluo_department[i];
         department.level++;
-        department.price = GameTextManager.departmentPrice[i] + GameTextManager.departmentEarnPer_increasePrice[i] * (department.level - 1);
+        department.price += GameTextManager.departmentEarnPer_increasePrice[i];
         department.earnPer += GameTextManager.departmentEarnPer_increaseAmount[i];
     }
 
