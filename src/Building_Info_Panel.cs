@@ -54,8 +54,7 @@ public class Building_Info_Panel : MonoBehaviour {
         //使用UIRootManager插入ScroolView
         totalElmentAmount = GameDataManager.gameData.buluo_building.Count;
         int height = 210; //每个ScroolView的高度
-        GameObject[] buildingInfoElementInstances = new GameObject[totalElmentAmount];
-        buildingInfoElementInstances = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, height);
+        GameObject[] buildingInfoElementInstances = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, height);
 
         //获取所有ScroolView子物体的脚本，并进行赋值操作
         elementScripts = new Building_InfoElement[totalElmentAmount];

@@ -77,12 +77,8 @@ public class Department_InfoElement : MonoBehaviour {
             // shows a gain of 0.
             temp_earnPer_increaseAmount = temp_earnPer_increaseAmount + departmentList[j].ability / 10f * earnPer_increaseAmout;
         }
-        float tempValue_1 = temp_earnPer;
-
-        float tempValue_2 = temp_earnPer_increaseAmount;
-
-        earn.text = "$" + tempValue_1.ToString("#,##0") + "/人"; ;
-        nextLevel.text = "+$" + tempValue_2 + "/人";
+        earn.text = "$" + temp_earnPer.ToString("#,##0") + "/人";
+        nextLevel.text = "+$" + temp_earnPer_increaseAmount + "/人";
 
         //如果是解锁状态，则显示解锁条件UI
         if (GameDataManager.gameData.buluo_department[i].isLocked) {

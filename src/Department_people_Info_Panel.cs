@@ -44,8 +44,7 @@ public class Department_people_Info_Panel : MonoBehaviour
         //使用UIRootManager插入ScroolView
         totalElmentAmount = GameDataManager.Get_department_peopleList(mIndex).Count;
         int height = 90; //每个ScroolView的高度
-        GameObject[] departmentInfoElementInstances = new GameObject[totalElmentAmount];
-        departmentInfoElementInstances = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, height);
+        GameObject[] departmentInfoElementInstances = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, height);
 
         //获取所有ScroolView子物体的脚本，并进行赋值操作
         elementScripts = new Department_people_InfoElement[totalElmentAmount];

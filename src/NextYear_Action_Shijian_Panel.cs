@@ -62,7 +62,7 @@ public class NextYear_Action_Shijian_Panel : MonoBehaviour
         // Money scales with the cube of the level and reputation with its fourth power. Unity's
         // int Random.Range excludes the max: at LV 2 money is 80..3999 and reputation 16..79; at
         // LV 9 money is 7290..364499.
-        int LV = (int)GameDataManager.gameData.buluo_level;
+        int LV = GameDataManager.gameData.buluo_level;
         int money = Random.Range(LV * LV * LV * 10, LV * LV * LV * 500);
         int shengwang = Random.Range(LV * LV * LV * LV, LV * LV * LV * LV * 5);
 
@@ -452,21 +452,18 @@ public class NextYear_Action_Shijian_Panel : MonoBehaviour
             // transform.Find also reaches the inactive ending panel under it.
             var gameObj = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
             gameObj.SetActive(true);
-            var script = gameObj.GetComponent<NextYear_Action_JuQingEnd_Panel>();
-            script.SetInfo(0);
+            gameObj.GetComponent<NextYear_Action_JuQingEnd_Panel>().SetInfo(0);
 
-            var obj = transform.gameObject;
             // Destroys the parent container, taking this panel with it. Unity defers the destroy
             // to the end of the frame.
-            Object.Destroy(obj.transform.parent.gameObject);
+            Object.Destroy(transform.parent.gameObject);
         }
         else
         {
             GameDataManager.mainUI.UpdateUI();
             // Resumes the month's plan only while money is still positive.
             NextYear_ActionManager.GetInstance().MonthPlanContinue();
-            var obj = transform.gameObject;
-            Object.Destroy(obj.transform.parent.gameObject);
+            Object.Destroy(transform.parent.gameObject);
         }
     }
 
@@ -479,18 +476,15 @@ public class NextYear_Action_Shijian_Panel : MonoBehaviour
         {
             var gameObj = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
             gameObj.SetActive(true);
-            var script = gameObj.GetComponent<NextYear_Action_JuQingEnd_Panel>();
-            script.SetInfo(0);
+            gameObj.GetComponent<NextYear_Action_JuQingEnd_Panel>().SetInfo(0);
 
-            var obj = transform.gameObject;
-            Object.Destroy(obj.transform.parent.gameObject);
+            Object.Destroy(transform.parent.gameObject);
         }
         else
         {
             GameDataManager.mainUI.UpdateUI();
             NextYear_ActionManager.GetInstance().MonthPlanContinue();
-            var obj = transform.gameObject;
-            Object.Destroy(obj.transform.parent.gameObject);
+            Object.Destroy(transform.parent.gameObject);
         }
     }
 
@@ -500,18 +494,15 @@ public class NextYear_Action_Shijian_Panel : MonoBehaviour
         {
             var gameObj = GameObject.Find("BuLuoEvents").transform.Find("NextYear_Action_JuQingEnd_Panel").gameObject;
             gameObj.SetActive(true);
-            var script = gameObj.GetComponent<NextYear_Action_JuQingEnd_Panel>();
-            script.SetInfo(0);
+            gameObj.GetComponent<NextYear_Action_JuQingEnd_Panel>().SetInfo(0);
 
-            var obj = transform.gameObject;
-            Object.Destroy(obj.transform.parent.gameObject);
+            Object.Destroy(transform.parent.gameObject);
         }
         else
         {
             GameDataManager.mainUI.UpdateUI();
             NextYear_ActionManager.GetInstance().MonthPlanContinue();
-            var obj = transform.gameObject;
-            Object.Destroy(obj.transform.parent.gameObject);
+            Object.Destroy(transform.parent.gameObject);
         }
     }
 }

@@ -24,18 +24,15 @@ public class RestartWarning : MonoBehaviour
 
     private void Clickbtn_Cancel()
     {
-        var obj = gameObject;
-        Object.Destroy(obj);
+        Object.Destroy(gameObject);
     }
 
     private void Clickbtn_OK()
     {
-        var obj = gameObject;
         // Destroy is deferred to the end of the frame, so the reset steps below still run.
-        Object.Destroy(obj);
+        Object.Destroy(gameObject);
 
-        var panel = UIRootManager.GetInstance();
-        panel.openLabel("GameMenu_Panel");
+        UIRootManager.GetInstance().openLabel("GameMenu_Panel");
 
         GameDataManager.CreateNewGameData();
         GameDataManager.LoadGameData();
