@@ -44,12 +44,12 @@ public class Department_people_Info_Panel : MonoBehaviour
         //使用UIRootManager插入ScroolView
         totalElmentAmount = GameDataManager.Get_department_peopleList(mIndex).Count;
         int height = 90; //每个ScroolView的高度
-        GameObject[] departmentInfoElementInstances = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, height);
+        GameObject[] peopleInfoElementInstances = UIRootManager.GetInstance().SetScrollViewElements(scroll_prefab, scroll_prefab_parent, gameObject, totalElmentAmount, height);
 
         //获取所有ScroolView子物体的脚本，并进行赋值操作
         elementScripts = new Department_people_InfoElement[totalElmentAmount];
         for (int i = 0; i < totalElmentAmount; i++) {
-            elementScripts[i] = departmentInfoElementInstances[i].GetComponent<Department_people_InfoElement>();
+            elementScripts[i] = peopleInfoElementInstances[i].GetComponent<Department_people_InfoElement>();
             elementScripts[i].SetInfo(mIndex, i, GameDataManager.Get_department_people(mIndex, i));
         }
 
