@@ -6,7 +6,6 @@ using System;
 /// </summary>
 public class Buluo_News_Label : MonoBehaviour {
 
-    static NextYear_ActionManager Instance;
     static UILabel newsLabel;
     private void Start() {
         newsLabel = GameObject.Find("Buluo_News_Label").GetComponent<UILabel>();
