@@ -93,14 +93,14 @@ public class NextYear_Action_ZongJie_Panel : MonoBehaviour
 
         int LV = GameDataManager.gameData.buluo_level;
         // Thresholds are indexed by LV - 1, so buluo_level must be at least 1. The lookup runs
-        // before the LV < 9 check, so the arrays need an entry for every level reached, including
+        // before the top-level check, so the arrays need an entry for every level reached, including
         // 9 and above.
         int department_money = GameTextManager.departmentLevelNeed_money[LV - 1];
         int department_shengwang = GameTextManager.departmentLevelNeed_shengwang[LV - 1];
 
         isUpgrade = false;
         // At level 9 or above the upgrade rows are hidden and no level is granted.
-        if (LV < 9)
+        if (LV < GameTextManager.departmentLevelName.Length)
         {
             obj_info_1.SetActive(true);
             obj_info_2.SetActive(true);
