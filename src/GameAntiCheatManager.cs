@@ -51,17 +51,17 @@ public class GameAntiCheatManager : MonoBehaviour {
     /// <returns></returns>
     public static T GetGameData<T>(string saveName) {
         // Only int, string, float and bool are read from ObscuredPrefs.
-        if(typeof(T) == typeof(System.Int32)) {
-            return (T)(System.Object)ObscuredPrefs.GetInt(saveName);
-        } else if (typeof(T) == typeof(System.String)) {
-            return (T)(System.Object)ObscuredPrefs.GetString(saveName);
-        }else if (typeof(T) == typeof(System.Single)) {
-            return (T)(System.Object)ObscuredPrefs.GetFloat(saveName);
-        } else if (typeof(T) == typeof(System.Boolean)) {
-            return (T)(System.Object)ObscuredPrefs.GetBool(saveName);
+        if(typeof(T) == typeof(int)) {
+            return (T)(object)ObscuredPrefs.GetInt(saveName);
+        } else if (typeof(T) == typeof(string)) {
+            return (T)(object)ObscuredPrefs.GetString(saveName);
+        }else if (typeof(T) == typeof(float)) {
+            return (T)(object)ObscuredPrefs.GetFloat(saveName);
+        } else if (typeof(T) == typeof(bool)) {
+            return (T)(object)ObscuredPrefs.GetBool(saveName);
         }
 
-        return (T)(System.Object)"";
+        return (T)(object)"";
     }
 
     public static void SaveGameData(int data, string saveName) {
